@@ -16,6 +16,8 @@ public class GUIMainMenu : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		ReadCunDang();
+
 		MobclickAgent.setLogEnabled(true);
 		
 		strgeyan = new string[] {
@@ -138,7 +140,7 @@ public class GUIMainMenu : MonoBehaviour {
 		
 		if(PlayerPrefs.HasKey("curWeaponUsed"))
 		{
-			myhome.curWeaponUsed = PlayerPrefs.GetInt("curWeapon");
+			myhome.curWeaponUsed = PlayerPrefs.GetInt("curWeaponUsed");
 		}
 		
 		if(PlayerPrefs.HasKey("exp"))
