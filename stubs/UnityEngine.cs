@@ -44,7 +44,7 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public IEnumerable<MonoBehaviour> behaviours { get { return components.OfType<MonoBehaviour>(); } }
+		internal IEnumerable<MonoBehaviour> behaviours { get { return components.OfType<MonoBehaviour>(); } }
 
 		public static GameObject Find(string name)
 		{
