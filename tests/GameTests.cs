@@ -19,11 +19,10 @@ public class GameTests
 		return output.ToString();
 	}
 
-	static string Prefs(string lines)
+	static void Prefs(string lines)
 	{
 		PlayerPrefs.path = Path.GetTempFileName();
 		File.WriteAllText(PlayerPrefs.path, lines);
-		return PlayerPrefs.path;
 	}
 
 	[Fact]
