@@ -67,7 +67,7 @@ public class GUIMainMenu : MonoBehaviour {
 		
 		fLastTime = Time.time;
 
-		geyanIndex = Random.Range(0, strgeyan.Length - 1);
+		geyanIndex = Random.Range(0, strgeyan.Length);
 	}
 
 	void OnGUI(){
@@ -112,7 +112,7 @@ public class GUIMainMenu : MonoBehaviour {
 			
 			fLastTime = Time.time;
 			
-			geyanIndex = Random.Range(0, strgeyan.Length - 1);
+			geyanIndex = Random.Range(0, strgeyan.Length);
 		}
 		
 		string strCurGeyan = strgeyan[geyanIndex];

@@ -87,7 +87,7 @@ public class GUIResult : MonoBehaviour {
 		
 		bShowAllText = false;
 		
-		roIndex = Random.Range(0,strArray.Length - 1);
+		roIndex = Random.Range(0,strArray.Length);
 
 		if (LevelManager.winner == "Player") 
 		{
@@ -164,7 +164,7 @@ public class GUIResult : MonoBehaviour {
 				{
 					fTimeLastShow = Time.time;
 
-					roIndex = Random.Range(0,strArray.Length - 1);
+					roIndex = Random.Range(0,strArray.Length);
 				}
 				
 				strMessage = "很不幸，你输了，但请记住：" + strArray[roIndex];

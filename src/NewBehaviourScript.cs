@@ -40,6 +40,9 @@ public class NewBehaviourScript : MonoBehaviour {
 
     void OnDestroy() {
         EasyTouch.On_TouchStart -= new EasyTouch.TouchStartHandler(On_TouchStart);
+        EasyTouch.On_Swipe -= new EasyTouch.SwipeHandler(On_swip_begin);
+        EasyTouch.On_SwipeEnd -= new EasyTouch.SwipeEndHandler(On_swip);
+        EasyTouch.On_Swipe2Fingers -= new EasyTouch.Swipe2FingersHandler(On_swip2);
     }
     public void On_TouchStart(Gesture gesture) {
         Debug.Log("Touch in " + gesture.position);
