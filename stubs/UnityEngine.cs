@@ -401,14 +401,9 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static int currentSeed;
 		static System.Random generator = new System.Random();
 
-		public static int seed
-		{
-			get { return currentSeed; }
-			set { currentSeed = value; generator = new System.Random(value); }
-		}
+		public static int seed { set { generator = new System.Random(value); } }
 
 		// max is exclusive.
 		public static int Range(int min, int max) { return generator.Next(min, max); }
