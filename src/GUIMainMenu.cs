@@ -73,14 +73,14 @@ public class GUIMainMenu : MonoBehaviour {
 	void OnGUI(){
 
 		// Scale factors against an 800x480 layout. Only the button positions scale; the sizes stay
-		// 256x128. At 1600 wide, val2 is 2 and the start button's x is 800 - 512 = 288.
-		float val2 = (Screen.width) / 800f;
-		float val3 = (Screen.height) /480f;
+		// 256x128. At 1600 wide, scaleX is 2 and the start button's x is 800 - 512 = 288.
+		float scaleX = Screen.width / 800f;
+		float scaleY = Screen.height /480f;
 
 		GUI.depth = 0;
 		
 		
-		if (GUI.Button (new Rect(Screen.width / 2 - 256f * val2, (Screen.height / 2 - 128f * val3),256,128), "开始游戏",gs.customStyles[3])) {
+		if (GUI.Button (new Rect(Screen.width / 2 - 256f * scaleX, (Screen.height / 2 - 128f * scaleY),256,128), "开始游戏",gs.customStyles[3])) {
 			
 			print("beginBtn");
 			
@@ -92,7 +92,7 @@ public class GUIMainMenu : MonoBehaviour {
 		}
 
 		//我的道具
-		if (GUI.Button (new Rect(Screen.width / 2 - 256f * val2, (Screen.height / 2),256,128), "我的道具",gs.customStyles[3])) {
+		if (GUI.Button (new Rect(Screen.width / 2 - 256f * scaleX, (Screen.height / 2),256,128), "我的道具",gs.customStyles[3])) {
 			
 			print("beginBtn");
 			
@@ -103,7 +103,7 @@ public class GUIMainMenu : MonoBehaviour {
 		}
 		
 		
-		GUI.Box (new Rect ((0), (Screen.height - 110), Screen.width, 110), string.Empty);
+		GUI.Box (new Rect (0, (Screen.height - 110), Screen.width, 110), string.Empty);
 		GUI.DrawTexture(new Rect ((Screen.width - controlsTexture.width  - 100) , Screen.height - controlsTexture.height , controlsTexture.width, controlsTexture.height), controlsTexture);
 		
 		// OnGUI runs several times per frame, so the quote is swapped by elapsed time rather than
@@ -117,7 +117,7 @@ public class GUIMainMenu : MonoBehaviour {
 		
 		string strCurGeyan = strgeyan[geyanIndex];
 		
-		GUI.Label(new Rect((20),  Screen.height - controlsTexture.height, 150 + Mathf.Abs(Screen.width - controlsTexture.width), Screen.height - 20),strCurGeyan,gs.label);
+		GUI.Label(new Rect(20,  Screen.height - controlsTexture.height, 150 + Mathf.Abs(Screen.width - controlsTexture.width), Screen.height - 20),strCurGeyan,gs.label);
 		
 		// On Android the back key arrives as Escape, so it quits from the menu.
 		if (Input.GetKeyDown (KeyCode.Escape)){
