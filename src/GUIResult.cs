@@ -10,7 +10,7 @@ public class GUIResult : MonoBehaviour {
 	
 	public GUISkin guiskin_ex;
 	private float fTimeLastShow; 
-	private int roIndex;
+	private int quoteIndex;
 	public static int bNext = 0;
 	
 	
@@ -87,7 +87,7 @@ public class GUIResult : MonoBehaviour {
 		
 		bShowAllText = false;
 		
-		roIndex = Random.Range(0,strArray.Length);
+		quoteIndex = Random.Range(0,strArray.Length);
 
 		if (LevelManager.winner == "Player") 
 		{
@@ -164,10 +164,10 @@ public class GUIResult : MonoBehaviour {
 				{
 					fTimeLastShow = Time.time;
 
-					roIndex = Random.Range(0,strArray.Length);
+					quoteIndex = Random.Range(0,strArray.Length);
 				}
 				
-				strMessage = "很不幸，你输了，但请记住：" + strArray[roIndex];
+				strMessage = "很不幸，你输了，但请记住：" + strArray[quoteIndex];
 			}
 			
 			GUI.Label(new Rect(20, 240, Screen.width /2, Screen.height - 20), strMessage,guiskin_ex.label);
@@ -182,17 +182,17 @@ public class GUIResult : MonoBehaviour {
 			GUI.enabled = true;
 		}
 		
-		// The upper row splits the left half into two buttons. At 800 wide, wdithLeft is 370 and
+		// The upper row splits the left half into two buttons. At 800 wide, widthLeft is 370 and
 		// each button is 185 wide, the second starting at x 210. Screen.width / 2 is integer
 		// division.
-		float wdithLeft = Screen.width / 2 - 30;
+		float widthLeft = Screen.width / 2 - 30;
 		
-		float width_half = wdithLeft/2.0f;
+		float width_half = widthLeft/2.0f;
 		
 		if(LevelManager.winner == "Player")
 		{
 
-			if(GUI.Button(new Rect(20, Screen.height - 80, Screen.width / 2 - 30, 80), "下一关",guiskin_ex.customStyles[1]))
+			if(GUI.Button(new Rect(20, Screen.height - 80, widthLeft, 80), "下一关",guiskin_ex.customStyles[1]))
 			{
 				// bNext is static so it outlives the scene load. Only this button sets it to 1;
 				// every other exit resets it to 0.
@@ -209,7 +209,7 @@ public class GUIResult : MonoBehaviour {
 		else
 		{
 
-			if(GUI.Button(new Rect(20, Screen.height - 80, Screen.width / 2 - 30, 80), "再战一次",guiskin_ex.customStyles[1]))
+			if(GUI.Button(new Rect(20, Screen.height - 80, widthLeft, 80), "再战一次",guiskin_ex.customStyles[1]))
 			{
 				GUIResult.bNext = 0;
 				
@@ -220,7 +220,7 @@ public class GUIResult : MonoBehaviour {
 		}
 		
 		
-		if(GUI.Button(new Rect(20 + width_half + 5, Screen.height - 140, wdithLeft/2, 60), "装备道具",guiskin_ex.customStyles[1]))
+		if(GUI.Button(new Rect(20 + width_half + 5, Screen.height - 140, width_half, 60), "装备道具",guiskin_ex.customStyles[1]))
 		{
 			
 			GUIResult.bNext = 0;
@@ -231,7 +231,7 @@ public class GUIResult : MonoBehaviour {
 		}
 		
 		
-		if(GUI.Button(new Rect(20, Screen.height - 140, wdithLeft/2, 60), "重选关卡",guiskin_ex.customStyles[1]))
+		if(GUI.Button(new Rect(20, Screen.height - 140, width_half, 60), "重选关卡",guiskin_ex.customStyles[1]))
 		{
 			
 			GUIResult.bNext = 0;
