@@ -25,24 +25,24 @@ public class weapon_shop : MonoBehaviour {
 			itemname [i] = itemList [i].transform.GetChild (2).gameObject.GetComponent<UILabel> ();
 			itemSprite[i] = itemList [i].transform.GetChild (4).gameObject.GetComponent<UISprite> ();
 
-			GameObject g = itemList[i].transform.GetChild (0).transform.gameObject;
-			g.transform.localPosition = new Vector3 (g.transform.localPosition.x, -135f, g.transform.localPosition.z);
+			GameObject goldObject = itemList[i].transform.GetChild (0).gameObject;
+			goldObject.transform.localPosition = new Vector3 (goldObject.transform.localPosition.x, -135f, goldObject.transform.localPosition.z);
 
-			GameObject gg = itemList[i].transform.GetChild (2).transform.gameObject;
+			GameObject nameObject = itemList[i].transform.GetChild (2).gameObject;
 			// The name label takes its x and z from the gold label, not from its own position, so
 			// both line up in one column.
-			gg.transform.localPosition = new Vector3 (g.transform.localPosition.x, -150f, g.transform.localPosition.z);
+			nameObject.transform.localPosition = new Vector3 (goldObject.transform.localPosition.x, -150f, goldObject.transform.localPosition.z);
 
 			itemgold [i].text = "gold" + i.ToString ();
 			itemnew [i].text = "new" + i.ToString ();
 			itemname [i].text = "name" + i.ToString ();
 
-		    GameObject gx = itemList[i].transform.GetChild (3).gameObject;
-			gx.GetComponent<UISprite>().height = 370;
+		    GameObject tweenTarget = itemList[i].transform.GetChild (3).gameObject;
+			tweenTarget.GetComponent<UISprite>().height = 370;
 
-			UIButton tweenColor = itemList [i].AddComponent<UIButton> ();
+			UIButton button = itemList [i].AddComponent<UIButton> ();
 			UIEventListener.Get(itemList [i]).onClick += new UIEventListener.VoidDelegate(itemClick);
-			tweenColor.tweenTarget = gx;
+			button.tweenTarget = tweenTarget;
 
 			itemSprite [i].atlas = itemWeapon;
 			itemSprite [i].spriteName = "(" + i.ToString () + ")";
