@@ -6,9 +6,9 @@ public class NewBehaviourScript : MonoBehaviour {
         // Without this, Input.touchCount never rises above one on devices that support
         // multi-touch.
         Input.multiTouchEnabled = true;
-        EasyTouch.On_Swipe += new EasyTouch.SwipeHandler(On_swip_begin);
-        EasyTouch.On_SwipeEnd += new EasyTouch.SwipeEndHandler(On_swip);
-        EasyTouch.On_Swipe2Fingers += new EasyTouch.Swipe2FingersHandler(On_swip2);
+        EasyTouch.On_Swipe += new EasyTouch.SwipeHandler(On_swipe_move);
+        EasyTouch.On_SwipeEnd += new EasyTouch.SwipeEndHandler(On_swipe_end);
+        EasyTouch.On_Swipe2Fingers += new EasyTouch.Swipe2FingersHandler(On_swipe_2fingers);
 
     }
     public GUIText gt;
@@ -40,23 +40,23 @@ public class NewBehaviourScript : MonoBehaviour {
 
     void OnDestroy() {
         EasyTouch.On_TouchStart -= new EasyTouch.TouchStartHandler(On_TouchStart);
-        EasyTouch.On_Swipe -= new EasyTouch.SwipeHandler(On_swip_begin);
-        EasyTouch.On_SwipeEnd -= new EasyTouch.SwipeEndHandler(On_swip);
-        EasyTouch.On_Swipe2Fingers -= new EasyTouch.Swipe2FingersHandler(On_swip2);
+        EasyTouch.On_Swipe -= new EasyTouch.SwipeHandler(On_swipe_move);
+        EasyTouch.On_SwipeEnd -= new EasyTouch.SwipeEndHandler(On_swipe_end);
+        EasyTouch.On_Swipe2Fingers -= new EasyTouch.Swipe2FingersHandler(On_swipe_2fingers);
     }
     public void On_TouchStart(Gesture gesture) {
         Debug.Log("Touch in " + gesture.position);
     }
 
-    public void On_swip(Gesture gesture) {
+    public void On_swipe_end(Gesture gesture) {
         print(gesture.swipe + "--" + gesture.swipeLength);
     }
 
-    public void On_swip2(Gesture gesture) {
+    public void On_swipe_2fingers(Gesture gesture) {
         print(gesture.swipe + "-2222-" + gesture.swipeLength);
     }
 
-    public void On_swip_begin(Gesture gesture) {
+    public void On_swipe_move(Gesture gesture) {
         print(gesture.swipe + "-===-" + gesture.swipeLength);
     }
 
